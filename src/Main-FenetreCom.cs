@@ -526,6 +526,16 @@ namespace MileZo {
 		}
 
 		private void FenetreComm_Shown(object sender, EventArgs e) {
+			// Au premier affichage, les packs de la communauté sont demandés au serveur.
+			try{
+				System.Xml.XmlDocument doc = new System.Xml.XmlDocument();
+				doc.LoadXml(Updater.envoiInfoServeur("getPackComm"));
+				foreach(System.Xml.XmlNode n in doc.GetElementsByTagName("pack")){
+					AddPackComm(new PackComm(int.Parse(n["id"].InnerText), n["urlImageMini"].InnerText, n["urlImage"].InnerText, n["auteur"].InnerText, n["type"].InnerText, int.Parse(n["version"].InnerText), n["description"].InnerText, n["urlDownload"].InnerText, int.Parse(n["note"].InnerText), n["nom"].InnerText, bool.Parse(n["nouveau"].InnerText)));
+				}
+			}catch(Exception ex){
+				Updater.ecrire_log_erreur(ex.ToString());
+			}
 		}
 	}
 }

@@ -111,8 +111,8 @@ namespace MileZo
             while ((bytesread = Stream.Read(buffer, 0, buffer.Length)) > 0)
             {
                 fs.Write(buffer, 0, bytesread);
-                dataRead++;
-                d.setLabKo(dataRead + " " + Updater.rechercheLang("KB"));
+                dataRead += bytesread / 1024.0;
+                d.setLabKo((int)dataRead + " " + Updater.rechercheLang("KB"));
                 
                 pourcentage = dataRead * 1024 / dataTotal * 100;
                 d.setPourcentage(pourcentage);
