@@ -33,7 +33,7 @@ namespace MileZo
         private void recupererPackages()
         {
             //les paquetages sont téléchargés dans le meme repertoire temporaire que les packs de la communauté
-            String reperUpdate = Updater.ReperSourceMods + "/" + Updater.nomRepertoireMod + "//temp_updater/";
+            String reperUpdate = Updater.ReperSourceMods + "/" + Updater.nomRepertoireMod + "/temp_updater/";
             new DirectoryInfo(reperUpdate).Create();
 
             int versionServeur = int.Parse(Updater.envoiInfoServeur("getVersion"));

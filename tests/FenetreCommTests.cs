@@ -53,13 +53,15 @@ namespace MileZo.Tests
             FenetreComm comm = Ouvrir();
             PictureBox image = Outils.Controle<PictureBox>(comm, "imgScreen");
 
+            Func<int> rouge = () => ((System.Drawing.Bitmap)image.BackgroundImage).GetPixel(0, 0).R;
+
             comm.listComm.Items[1].Selected = true;
-            Outils.Attendre(() => image.BackgroundImage != null && image.BackgroundImage.Width == 16 && ((System.Drawing.Bitmap)image.BackgroundImage).GetPixel(0, 0).R == 120);
+            Outils.Attendre(() => rouge() == 120);
 
             Assert.Equal("Author: Lyse", Outils.Controle<Label>(comm, "labAuteur").Text);
             Assert.Equal("Rating: 2/4", Outils.Controle<Label>(comm, "labNote").Text);
             Assert.Equal("Des textures en haute définition pour les véhicules.", Outils.Controle<Label>(comm, "labDesc").Text);
-            Assert.Equal(120, ((System.Drawing.Bitmap)image.BackgroundImage).GetPixel(0, 0).R);
+            Assert.Equal(120, rouge());
             comm.Hide();
         }
 
