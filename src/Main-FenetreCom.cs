@@ -448,9 +448,10 @@ namespace MileZo {
 			System.Resources.ResourceManager rm = new System.Resources.ResourceManager(typeof(Updater));
 			try{
 				// The placeholder is shown first, and the thumbnail is then fetched on its own
-				// thread so the window stays responsive. The field t only keeps the latest thread,
-				// and earlier ones are not stopped.
+				// thread so the window stays responsive. The field t keeps the latest thread, and
+				// an earlier one still running is stopped so its thumbnail cannot replace this one.
 				this.imgScreen.BackgroundImage =((System.Drawing.Image)(MileZo.Properties.Resources.img_bg_b1));
+				if(this.t!=null && this.t.IsAlive) this.t.Abort();
 				ThreadDownloadImage tdi=new ThreadDownloadImage(this.imgScreen, urlImageMini);
 				this.t=new System.Threading.Thread(new System.Threading.ThreadStart(tdi.ExecuteThread));
 				t.Start();

@@ -31,7 +31,11 @@ namespace MileZo
             }
             catch (Exception e)
             {
-                Updater.ecrire_log_erreur(e.ToString());
+                //un téléchargement arrêté par une nouvelle sélection n'est pas une erreur
+                if ((System.Threading.Thread.CurrentThread.ThreadState & System.Threading.ThreadState.AbortRequested) == 0)
+                {
+                    Updater.ecrire_log_erreur(e.ToString());
+                }
             }
         }
     }

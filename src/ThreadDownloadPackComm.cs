@@ -88,41 +88,44 @@ namespace MileZo
             Thread.Sleep(500);
 
             // on cree un instancde FileStream et on l'ouvre pour ecrire a l'interieur
-            FileStream fs = new FileStream(reperUpdate + "packcomm_"+id+".zip", FileMode.Create);
-
-            // la requete http
-            WebRequest req = WebRequest.Create(urlPack);
-            //on reçoit la requete
-            WebResponse response = req.GetResponse();
-            
-            //on cree un stream
-            Stream Stream = response.GetResponseStream();
-            
-            //on cree un buffer
-            byte[] buffer = new byte[1024];
-            
-            //nombre d'octets lus
-            int bytesread = 0;
-            double dataRead = 0;
-            double dataTotal = response.ContentLength;
-            double pourcentage = 0;
-            d.Update();
-            
-            while ((bytesread = Stream.Read(buffer, 0, buffer.Length)) > 0)
+            // (using le ferme aussi en cas d'erreur, pour que le nouvel essai puisse le recréer)
+            using (FileStream fs = new FileStream(reperUpdate + "packcomm_"+id+".zip", FileMode.Create))
             {
-                fs.Write(buffer, 0, bytesread);
-                dataRead += bytesread / 1024.0;
-                d.setLabKo((int)dataRead + " " + Updater.rechercheLang("KB"));
-                
-                pourcentage = dataRead * 1024 / dataTotal * 100;
-                d.setPourcentage(pourcentage);
-                d.Update();
-                
-            }
+                // la requete http
+                WebRequest req = WebRequest.Create(urlPack);
+                //on reçoit la requete
+                WebResponse response = req.GetResponse();
             
-            Stream.Close();
-            fs.Close();
-            response.Close();
+                //on cree un stream
+                Stream Stream = response.GetResponseStream();
+            
+                //on cree un buffer
+                byte[] buffer = new byte[1024];
+            
+                //nombre d'octets lus
+                int bytesread = 0;
+                double dataRead = 0;
+                double dataTotal = response.ContentLength;
+                double pourcentage = 0;
+                d.Update();
+            
+                while ((bytesread = Stream.Read(buffer, 0, buffer.Length)) > 0)
+                {
+                    fs.Write(buffer, 0, bytesread);
+                    dataRead += bytesread / 1024.0;
+                    d.setLabKo((int)dataRead + " " + Updater.rechercheLang("KB"));
+                
+                    //sans taille annoncée (ContentLength vaut -1), la barre reste à 0
+                    pourcentage = dataTotal > 0 ? dataRead * 1024 / dataTotal * 100 : 0;
+                    d.setPourcentage(pourcentage);
+                    d.Update();
+                
+                }
+            
+                Stream.Close();
+                fs.Close();
+                response.Close();
+            }
             d.setLabKo(Updater.rechercheLang("Decompressing"));
             d.Update();
             

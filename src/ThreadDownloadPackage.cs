@@ -47,26 +47,30 @@ namespace MileZo
                 d.setLabKo("");
 
                 string fichier = reperUpdate + numero + ".zip";
-                FileStream fs = new FileStream(fichier, FileMode.Create);
-                WebResponse response = WebRequest.Create(Updater.urlMirroir + numero + ".zip").GetResponse();
-                Stream stream = response.GetResponseStream();
-                Update maj = new Update(numero, (int)response.ContentLength);
-
-                byte[] buffer = new byte[1024];
-                int bytesread = 0;
-                double dataRead = 0;
-                while ((bytesread = stream.Read(buffer, 0, buffer.Length)) > 0)
+                Update maj;
+                //using ferme le fichier aussi en cas d'erreur, pour qu'un nouvel essai puisse le recréer
+                using (FileStream fs = new FileStream(fichier, FileMode.Create))
                 {
-                    fs.Write(buffer, 0, bytesread);
-                    dataRead += bytesread;
-                    d.setLabKo((int)(dataRead / 1024) + " " + Updater.rechercheLang("KB"));
-                    d.setPourcentage(dataRead / maj.taille * 100);
-                    d.Update();
-                }
+                    WebResponse response = WebRequest.Create(Updater.urlMirroir + numero + ".zip").GetResponse();
+                    Stream stream = response.GetResponseStream();
+                    maj = new Update(numero, (int)response.ContentLength);
 
-                stream.Close();
-                fs.Close();
-                response.Close();
+                    byte[] buffer = new byte[1024];
+                    int bytesread = 0;
+                    double dataRead = 0;
+                    while ((bytesread = stream.Read(buffer, 0, buffer.Length)) > 0)
+                    {
+                        fs.Write(buffer, 0, bytesread);
+                        dataRead += bytesread;
+                        d.setLabKo((int)(dataRead / 1024) + " " + Updater.rechercheLang("KB"));
+                        d.setPourcentage(maj.taille > 0 ? dataRead / maj.taille * 100 : 0);
+                        d.Update();
+                    }
+
+                    stream.Close();
+                    fs.Close();
+                    response.Close();
+                }
                 d.setLabKo(Updater.rechercheLang("Decompressing"));
                 d.Update();
 

@@ -1,5 +1,9 @@
 using System;
 using System.IO;
+using System.Net;
+using System.Net.Sockets;
+using System.Text;
+using System.Threading;
 using System.Reflection;
 using System.Windows.Forms;
 using MileZo.classes;
@@ -75,6 +79,37 @@ namespace MileZo.Tests
 
             Assert.True(File.Exists(Outils.Mods("maps/canyon_rouge.dat")));
             Assert.False(File.Exists(Outils.Mods("temp_updater/packcomm_1.zip")));
+            comm.Hide();
+        }
+
+        [Fact]
+        public void Telechargement_RepriseApresUneCoupure()
+        {
+            FenetreComm comm = Ouvrir();
+            PackComm pc = (PackComm)comm.lesPackages[0];
+            byte[] pack = new WebClient().DownloadData(pc.urlDownload);
+            //la premiere demande est coupée, la seconde reçoit le pack
+            TcpListener serveur = new TcpListener(IPAddress.Loopback, 0);
+            serveur.Start();
+            new Thread(() =>
+            {
+                serveur.AcceptTcpClient().Close();
+                using (TcpClient client = serveur.AcceptTcpClient())
+                {
+                    NetworkStream flux = client.GetStream();
+                    flux.Read(new byte[4096], 0, 4096);
+                    byte[] entete = Encoding.ASCII.GetBytes("HTTP/1.0 200 OK\r\nContent-Length: " + pack.Length + "\r\n\r\n");
+                    flux.Write(entete, 0, entete.Length);
+                    flux.Write(pack, 0, pack.Length);
+                }
+            }) { IsBackground = true }.Start();
+            pc.urlDownload = "http://127.0.0.1:" + ((IPEndPoint)serveur.LocalEndpoint).Port + "/pack.zip";
+            comm.listComm.Items[0].Selected = true;
+
+            Outils.Controle<Button>(comm, "btnDL").PerformClick();
+
+            Assert.True(File.Exists(Outils.Mods("maps/canyon_rouge.dat")));
+            serveur.Stop();
             comm.Hide();
         }
     }

@@ -302,7 +302,7 @@ namespace MileZo.classes
             }
             catch (Exception ex)
             {
-                
+                Updater.ecrire_log_erreur(ex.ToString());
             }
         }
 
