@@ -68,7 +68,6 @@ namespace MileZo
                     }
 
                     stream.Close();
-                    fs.Close();
                     response.Close();
                 }
                 d.setLabKo(Updater.rechercheLang("Decompressing"));
