@@ -32,7 +32,7 @@ namespace MileZo
         private void DialogueLang_MouseDown(object sender, MouseEventArgs e)
         {
             Utils.ReleaseCapture();
-            Utils.SendMessage(this.Handle, 0x112, 0xf012, false);
+            Utils.SendMessage(this.Handle, Utils.WM_SYSCOMMAND, 0xf012, false);
         }
     }
 }
