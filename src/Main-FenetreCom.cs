@@ -445,12 +445,11 @@ namespace MileZo {
 		/// <param name="note">la note sur 4</param>
 		/// <param name="nomMap">le nom du paquetage</param>
 		private void afficher_descComm(string urlImageMini,string urlImage,string auteur, string type, int version, string description, string urlDownload,int note,string nomMap){
-			System.Resources.ResourceManager rm = new System.Resources.ResourceManager(typeof(Updater));
 			try{
 				// The placeholder is shown first, and the thumbnail is then fetched on its own
 				// thread so the window stays responsive. The field t keeps the latest thread, and
 				// an earlier one still running is stopped so its thumbnail cannot replace this one.
-				this.imgScreen.BackgroundImage =((System.Drawing.Image)(MileZo.Properties.Resources.img_bg_b1));
+				this.imgScreen.BackgroundImage = MileZo.Properties.Resources.img_bg_b1;
 				if(this.t!=null && this.t.IsAlive) this.t.Abort();
 				ThreadDownloadImage tdi=new ThreadDownloadImage(this.imgScreen, urlImageMini);
 				this.t=new System.Threading.Thread(new System.Threading.ThreadStart(tdi.ExecuteThread));

@@ -72,7 +72,6 @@ namespace MileZo.classes
             {
                 //doit etre l'url de updater.exe
                 string urlPackage = envoiInfoServeur("getUrlUpdater");
-                string nomPackage = Path.GetFileName(urlPackage);
                 //on fait la requete du téléchargement
                 WebClient req = new WebClient();
                 //on télécharge le nouvel updater dans temp.exe
