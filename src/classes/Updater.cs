@@ -231,10 +231,10 @@ namespace MileZo.classes
             try
             {
                 StreamReader sr = new StreamReader("config.xml");
-                String textLabel = sr.ReadToEnd();
+                String contenu = sr.ReadToEnd();
                 sr.Close();
                 XmlDocument MonDoc = new XmlDocument();
-                MonDoc.LoadXml(textLabel);
+                MonDoc.LoadXml(contenu);
                 version = int.Parse(MonDoc.GetElementsByTagName("version").Item(0).InnerText);
                 versionUpdater = int.Parse(MonDoc.GetElementsByTagName("updater").Item(0).InnerText);
             }
@@ -328,10 +328,10 @@ namespace MileZo.classes
             try
             {
                 StreamReader sr = new StreamReader("lang.xml");
-                String textLabel = sr.ReadToEnd();
+                String contenu = sr.ReadToEnd();
                 sr.Close();
                 XmlDocument MonDoc = new XmlDocument();
-                MonDoc.LoadXml(textLabel);
+                MonDoc.LoadXml(contenu);
                 lang = MonDoc.GetElementsByTagName("language").Item(0).InnerText;
                 return lang;
             }
